@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Mutes all audio through the global listener volume; mute state starts off and isn't saved, so it
+/// resets when this object loads again.
+/// </summary>
+public class music_on_off : MonoBehaviour {
+	public Image sound_s;
+	public Sprite Mon, Moff;
+	private bool mute;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	public void mute_switch () {
+		if (mute == false) {
+			sound_s.sprite = Moff;
+			AudioListener.volume = 0;
+			mute = true;
+		}
+		else {
+			sound_s.sprite = Mon;
+			AudioListener.volume = 1;
+			mute = false;
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
