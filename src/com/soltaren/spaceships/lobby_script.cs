@@ -121,6 +121,18 @@ namespace com.soltaren.spaceships {
 			PlayerPrefs.SetString("PN",player_name);
 			//call adds here
 			branding.instance.call_admob_inter();
+			PhotonNetwork.playerName = player_name;
+			PhotonNetwork.ConnectUsingSettings("1");
+		}
+		// The match: join a random room, or create one when none is open; the joined room opens Game.
+		void OnConnectedToMaster() {
+			PhotonNetwork.JoinRandomRoom();
+		}
+		void OnPhotonRandomJoinFailed(object[] codeAndMsg) {
+			PhotonNetwork.CreateRoom(null);
+		}
+		void OnJoinedRoom() {
+			PhotonNetwork.LoadLevel("Game");
 		}
 		/// <summary>
 		/// Every panel switch goes through here; a new panel must be added to this list or it stays
