@@ -84,6 +84,7 @@ public class Sound_control : MonoBehaviour {
             AS.Play();
 
             AS.volume = 1;
+            fade_out = false;
         }
 
 

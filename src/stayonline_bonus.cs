@@ -74,12 +74,12 @@ public class stayonline_bonus : MonoBehaviour
 		{
 			
 			times_collected+=1;
-			// The amount triples before it is paid. The first collect pays 60 and waits 10
-			// minutes. The second pays 180 and waits 15.
-			bonus_amount = bonus_amount *3;
+			// The amount shown is paid, then it triples. The first collect pays 20 and waits 10
+			// minutes. The second pays 60 and waits 15.
 			tm = time_minutes*times_collected;
 			collect = false;
 			PD.money+=bonus_amount;
+			bonus_amount = bonus_amount *3;
 			PD.save_data();
 		}
 	}

@@ -24,7 +24,7 @@ namespace com.soltaren.spaceships{
 		// Use this for initialization
 		void Start () {
 
-            rotation_var = Random.Range(0,4);
+            rotation_var = Random.Range(1,5);
 
 
 

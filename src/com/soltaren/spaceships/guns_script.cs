@@ -13,15 +13,15 @@ namespace com.soltaren.spaceships {
 		public Player_script Player;
 		public player_data PD;
 		/// <summary>
-		/// Only the first cooldown of each slot lasts this long; after it ends, Update resets slots
-		/// 1, 2, 5 and 6 to 5 seconds and slots 3 and 4 to 60.
+		/// Cooldowns: 5 seconds for slots 1, 2, 5 and 6, 60 for slots 3 and 4; Update resets each
+		/// slot to the same value when its cooldown ends.
 		/// </summary>
-		public float  w1_cool_time = 60;
-		public float  w2_cool_time = 60;
+		public float  w1_cool_time = 5;
+		public float  w2_cool_time = 5;
 		public float  w3_cool_time = 60;
 		public float  w4_cool_time = 60;
-		public float  w5_cool_time = 60;
-		public float  w6_cool_time = 60;
+		public float  w5_cool_time = 5;
+		public float  w6_cool_time = 5;
 		public Image weapon1;
 		public Image weapon2;
 		public Image weapon3;
