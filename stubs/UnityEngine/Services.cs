@@ -110,7 +110,8 @@ namespace UnityEngine
         public WWW(string url)
         {
             var uri = new Uri(url);
-            download = uri.IsFile ? Task.Run(() => File.ReadAllBytes(uri.LocalPath)) : http.GetByteArrayAsync(uri);
+            if (!uri.IsFile) download = http.GetByteArrayAsync(uri);
+            else (download = new Task<byte[]>(() => File.ReadAllBytes(uri.LocalPath))).RunSynchronously();
         }
 
         public bool isDone => download.IsCompleted;
