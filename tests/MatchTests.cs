@@ -61,6 +61,7 @@ public class MatchTests
     public void Weapon_slots_refuse_without_charge_or_gadget_and_while_cooling()
     {
         Game.match();
+        Game.ship.transform.position = new Vector3(0, -60, 0);
         player_data pd = Game.script<guns_script>().PD;
         pd.mines_n = 0;
         Game.run("press guns_script shoot_weapon1", "press guns_script shoot_weapon3", "press guns_script shoot_weapon4", "wait 0.1");
@@ -100,6 +101,7 @@ public class MatchTests
     public void Bots_come_back_at_a_higher_tier_after_dying_twice()
     {
         Game.match();
+        Game.ship.transform.position = new Vector3(0, -60, 0);
         Player_script orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
         for (int death = 0; death < 2; death++)
         {
@@ -116,6 +118,7 @@ public class MatchTests
     {
         Game.match();
         Game.ship.transform.position = GameObject.Find("Bot_2").transform.position + new Vector3(3, 0, 0);
+        Game.ship.health = 1e6f;
         Game.run("wait 19.7");
         Predicate<Laser> special = l => l.AI && l.big_projectile && l.player_id == 102;
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Laser>(), special);

@@ -23,8 +23,8 @@ namespace UnityEngine
 
         internal Object copy() => (Object)MemberwiseClone();
 
-        public static void Destroy(Object obj) => Engine.destroy(obj is Component c ? c.gameObject : obj as GameObject);
-        public static void DontDestroyOnLoad(Object obj) => (obj is Component c ? c.gameObject : (GameObject)obj).transform.root.gameObject.kept = true;
+        public static void Destroy(Object obj) => Engine.destroy((GameObject)obj);
+        public static void DontDestroyOnLoad(Object obj) => ((GameObject)obj).transform.root.gameObject.kept = true;
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.instantiate((GameObject)original, position, rotation);
         public static T[] FindObjectsOfType<T>() where T : Object
         {
