@@ -161,7 +161,7 @@ namespace UnityEngine
     // The phone's Java side: an object keeps what each call sets on it; a started activity is logged.
     public class AndroidJavaObject
     {
-        readonly string class_name;
+        protected readonly string class_name;
         readonly object[] args;
         readonly Dictionary<string, object> kept = new Dictionary<string, object>();
 
@@ -185,10 +185,9 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string name;
-        public AndroidJavaClass(string className) : base(className) { name = className; }
-        public T GetStatic<T>(string field) => typeof(T) == typeof(string) ? (T)(object)(name + "." + field) : (T)(object)new AndroidJavaObject(name + "." + field);
-        public T CallStatic<T>(string method, params object[] args) => (T)(object)new AndroidJavaObject(name + "." + method, args);
+        public AndroidJavaClass(string className) : base(className) { }
+        public T GetStatic<T>(string field) => typeof(T) == typeof(string) ? (T)(object)(class_name + "." + field) : (T)(object)new AndroidJavaObject(class_name + "." + field);
+        public T CallStatic<T>(string method, params object[] args) => (T)(object)new AndroidJavaObject(class_name + "." + method, args);
     }
 }
 
