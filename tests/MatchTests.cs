@@ -35,6 +35,7 @@ public class MatchTests
     public void Job15_ship_steers_by_joystick_angle_and_fires_at_the_fire_rate()
     {
         Game.match();
+        Game.ship.transform.position = new Vector3(0, -60, 0);
         Vector3 start = Game.ship.transform.position;
         Game.run("axis Horizontal 1", "axis Vertical 1", "wait 1");
         Assert.Equal(start.x + 3.54f, Game.ship.transform.position.x, 1);
@@ -76,18 +77,18 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job17_bots_join_wander_fire_at_near_ships_and_return_after_ten_seconds()
+    public void Job17_bots_join_close_in_on_a_still_ship_fire_and_return_after_ten_seconds()
     {
         Game.match();
         Assert.Null(GameObject.Find("Bot_1"));
-        Player_script orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
-        Vector3 was = orion.transform.position;
-        Game.run("wait 1");
-        Assert.NotEqual(was, orion.transform.position);
-        Game.ship.transform.position = orion.transform.position + new Vector3(5, 0, 0);
-        float health = Game.ship.health;
-        Game.run("wait 1");
-        Assert.True(Game.ship.health < health);
+        Player_script ship = Game.ship, orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
+        float health = ship.health;
+        Assert.True(Vector3.Distance(orion.transform.position, ship.transform.position) > 15);
+        Game.run("wait 4");
+        Assert.True(Vector3.Distance(orion.transform.position, ship.transform.position) < 10);
+        Assert.True(ship.health < health);
+        ship.transform.position = new Vector3(0, -60, 0);
+        orion.transform.position = new Vector3(40, 40, 0);
         Game.fire("Laser", orion.transform.position, 100000, false);
         Game.run("wait 0.1");
         Assert.Null(GameObject.Find("Bot_2"));
@@ -119,11 +120,13 @@ public class MatchTests
         Game.match();
         Game.ship.transform.position = GameObject.Find("Bot_2").transform.position + new Vector3(3, 0, 0);
         Game.ship.health = 1e6f;
+        // A bot sits on the ship it attacks, so its special hits at once and leaves an explosion there.
+        Func<int> blasts = () => Array.FindAll(UnityEngine.Object.FindObjectsOfType<Transform>(),
+            t => t.gameObject.name == "Explosion(Clone)" && Vector3.Distance(t.position, Game.ship.transform.position) < 2).Length;
         Game.run("wait 19.7");
-        Predicate<Laser> special = l => l.AI && l.big_projectile && l.player_id == 102;
-        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Laser>(), special);
-        for (int frame = 0; frame < 15 && !Array.Exists(UnityEngine.Object.FindObjectsOfType<Laser>(), special); frame++) Game.run("wait 0.03");
-        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Laser>(), special);
+        Assert.Equal(0, blasts());
+        Game.run("wait 0.5");
+        Assert.True(blasts() > 0);
     }
 
     [Fact]

@@ -567,7 +567,7 @@ namespace com.soltaren.spaceships{
 
             Vector3 vectorToTarget = target_position - transform.position;
             float angle = Mathf.Atan2(vectorToTarget.y, vectorToTarget.x) * Mathf.Rad2Deg;
-            Quaternion q = Quaternion.AngleAxis(angle, Vector3.forward);
+            Quaternion q = Quaternion.AngleAxis(angle - 90, Vector3.forward);
             transform.Translate(Vector3.up * speed * Time.deltaTime);
             transform.rotation = Quaternion.Slerp(transform.rotation, q, Time.deltaTime * 500);
 
