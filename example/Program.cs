@@ -53,19 +53,35 @@ public static class Host
                 break;
             case "type":
                 w = line.Trim().Split(' ', 3);
-                GameObject.Find(w[1]).GetComponent<Text>().text = w.Length > 2 ? w[2] : "";
+                Text field = GameObject.Find(w[1])?.GetComponent<Text>();
+                if (field == null) Console.WriteLine("no active Text named " + w[1]);
+                else field.text = w.Length > 2 ? w[2] : "";
                 break;
             case "axis":
                 CrossPlatformInputManager.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture));
                 break;
             case "show":
                 foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>()) Console.WriteLine(t.gameObject.name + ": " + t.text);
+                foreach (Behaviour b in UnityEngine.Object.FindObjectsOfType<Behaviour>())
+                {
+                    if (!(b is Image || b is SpriteRenderer)) continue;
+                    Transform at = b.transform;
+                    string seen = at.gameObject.name + " [" + ((b as Image)?.sprite ?? (b as SpriteRenderer).sprite)?.name + "] at " + xy(at.position)
+                        + " up " + xy(at.rotation * Vector3.up) + " right " + xy(at.rotation * Vector3.right);
+                    if (b is SpriteRenderer r && !r.color.Equals(Color.white)) seen += " colour (" + num(r.color.r) + ", " + num(r.color.g) + ", " + num(r.color.b) + ")";
+                    Console.WriteLine(seen);
+                }
+                foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
+                    if (a.isPlaying) Console.WriteLine(a.gameObject.name + " plays " + a.clip?.name + " at volume " + num(a.volume * AudioListener.volume));
                 break;
             default:
                 Console.WriteLine("commands: wait SECONDS | press SCRIPT METHOD [ARG] | type OBJECT TEXT | axis NAME VALUE | show");
                 break;
         }
     }
+
+    static string num(float v) => (Math.Round(v, 2) + 0.0).ToString("0.##", CultureInfo.InvariantCulture);
+    static string xy(Vector3 v) => "(" + num(v.x) + ", " + num(v.y) + ")";
 
     static GameObject obj(string name, GameObject parent = null, string tag = "Untagged")
     {
@@ -76,15 +92,17 @@ public static class Host
     }
 
     static Text text(string name, GameObject parent = null, string value = "") { Text t = obj(name, parent).AddComponent<Text>(); t.text = value; return t; }
-    static Image image(string name, GameObject parent = null) => obj(name, parent).AddComponent<Image>();
+    // Blank art: a sprite named after the thing, on a UI Image or, in the world, on a SpriteRenderer.
+    static Image image(string name, GameObject parent = null) { Image i = obj(name, parent).AddComponent<Image>(); i.sprite = sprite(name); return i; }
+    static GameObject drawn(GameObject go) { go.AddComponent<SpriteRenderer>().sprite = sprite(go.name); return go; }
     static Sprite sprite(string name) => new Sprite { name = name };
     static AudioClip clip(string name) => new AudioClip { name = name };
 
     static void build_prefabs()
     {
         var pool = (Photon.ResourcePool)PhotonNetwork.PrefabPool;
-        explosion_prefab = obj("Explosion");
-        foreach (string plain in new[] { "Hyper", "Cloak" }) pool.Register(Engine.Prefab(obj(plain)));
+        explosion_prefab = drawn(obj("Explosion"));
+        foreach (string plain in new[] { "Hyper", "Cloak" }) pool.Register(Engine.Prefab(drawn(obj(plain))));
         pool.Register(Engine.Prefab(explosion_prefab));
         laser_prefab = projectile("Laser", 0, 20, 2, false);
         projectile("Mine1", 20, 0, 30, true);
@@ -100,7 +118,7 @@ public static class Host
 
     static GameObject projectile(string name, int dmg, float speed, float life_time, bool big)
     {
-        GameObject go = obj(name, null, "laser");
+        GameObject go = drawn(obj(name, null, "laser"));
         go.AddComponent<CircleCollider2D>().radius = 0.2f;
         Laser laser = go.AddComponent<Laser>();
         laser.dmg = dmg;
@@ -114,7 +132,7 @@ public static class Host
 
     static GameObject asteroid(int size, GameObject next, Vector3 at)
     {
-        GameObject go = obj(size == 3 ? "Asteroid_large" : size == 2 ? "Asteroid_medium" : "Asteroid_small", null, "astroid");
+        GameObject go = drawn(obj(size == 3 ? "Asteroid_large" : size == 2 ? "Asteroid_medium" : "Asteroid_small", null, "astroid"));
         go.transform.position = at;
         go.AddComponent<CircleCollider2D>().radius = size;
         go.AddComponent<Rigidbody2D>();
@@ -140,14 +158,12 @@ public static class Host
         var hulls = new GameObject[4];
         for (int h = 0; h < 4; h++)
         {
-            hulls[h] = obj("Ship" + (h + 1), root);
-            hulls[h].AddComponent<SpriteRenderer>();
+            hulls[h] = drawn(obj("Ship" + (h + 1), root));
             var guns = new GameObject[gun_counts[h]];
             for (int g = 0; g < guns.Length; g++)
             {
-                guns[g] = obj("Gun" + (g + 1), hulls[h]);
+                guns[g] = drawn(obj("Gun" + (g + 1), hulls[h]));
                 guns[g].transform.localPosition = new Vector3(g - (guns.Length - 1) / 2f, 0.5f, 0);
-                guns[g].AddComponent<SpriteRenderer>();
                 Gun_script gun = guns[g].AddComponent<Gun_script>();
                 gun.laser = laser_prefab;
                 gun.AI = ai;
@@ -164,7 +180,7 @@ public static class Host
         shield_script s = shield.AddComponent<shield_script>();
         s.PS = ps;
         s.AI_controled = ai;
-        s.shield_visual = shield.AddComponent<SpriteRenderer>();
+        s.shield_visual = drawn(shield).GetComponent<SpriteRenderer>();
         s.sprite_animation = shield.AddComponent<Animator>();
         return ps;
     }
@@ -192,7 +208,8 @@ public static class Host
         loading_scene ls = loading.AddComponent<loading_scene>();
         ls.speed = 150;
         ls.using_ads = true;
-        ls.loading_bar = obj("Loading_bar", loading).transform;
+        ls.loading_bar = image("Loading_bar", loading).transform;
+        ls.loading_bar.localPosition = new Vector3(ls.loading_time, 0, 0);
     }
 
     static void build_menu()
@@ -206,12 +223,12 @@ public static class Host
         lobby.PD = pd;
         lobby.SS = ss;
         lobby.PS = player_prefab.GetComponent<Player_script>();
-        lobby.menu_ob = obj("Main_menu");
-        lobby.add_money_ob = obj("Add_money");
-        lobby.market_place_ob = obj("Market");
-        lobby.help_page = obj("Help");
-        lobby.credits_menu = obj("Credits");
-        lobby.pregame_screen = obj("Pre_game");
+        lobby.menu_ob = image("Main_menu").gameObject;
+        lobby.add_money_ob = image("Add_money").gameObject;
+        lobby.market_place_ob = image("Market").gameObject;
+        lobby.help_page = image("Help").gameObject;
+        lobby.credits_menu = image("Credits").gameObject;
+        lobby.pregame_screen = image("Pre_game").gameObject;
         lobby.player_n = text("Name_field");
         lobby.Money_txt = text("Money", lobby.menu_ob);
 
@@ -219,15 +236,15 @@ public static class Host
         select_ship sel = carousel.AddComponent<select_ship>();
         sel.PD = pd;
         sel.ships = new GameObject[4];
-        for (int i = 0; i < 4; i++) sel.ships[i] = obj("Ship_" + (i + 1), carousel);
-        sel.next_btn = obj("Next", carousel);
-        sel.prev_btn = obj("Prev", carousel);
+        for (int i = 0; i < 4; i++) sel.ships[i] = image("Ship_" + (i + 1), carousel).gameObject;
+        sel.next_btn = image("Next", carousel).gameObject;
+        sel.prev_btn = image("Prev", carousel).gameObject;
         sel.current_lvl = text("Current_level", carousel);
-        sel.mu_btn = obj("Play_online", carousel);
-        sel.si_btn = obj("Play_solo", carousel);
+        sel.mu_btn = image("Play_online", carousel).gameObject;
+        sel.si_btn = image("Play_solo", carousel).gameObject;
         sel.locked_txt_obj = obj("Locked", carousel);
         sel.locked_txt = text("Locked_text", sel.locked_txt_obj);
-        sel.lock_s = obj("Lock", carousel);
+        sel.lock_s = image("Lock", carousel).gameObject;
         sel.guns_txt = text("Guns", carousel);
         sel.ec_on = sprite("easy_on");
         sel.ec_off = sprite("easy_off");
@@ -249,8 +266,8 @@ public static class Host
         market.cristal3_price = 400;
         market.cristal4_price = 500;
         market.cristal5_price = 600;
-        market.we_window = obj("Weapons", lobby.market_place_ob);
-        market.cr_window = obj("Crystals", lobby.market_place_ob);
+        market.we_window = image("Weapons", lobby.market_place_ob).gameObject;
+        market.cr_window = image("Crystals", lobby.market_place_ob).gameObject;
         market.w1_txt = text("Mine_price", market.we_window);
         market.w2_txt = text("Magnetic_mine_price", market.we_window);
         market.w3_txt = text("Hyperspace_price", market.we_window);
@@ -289,7 +306,7 @@ public static class Host
         mute.sound_s = image("Music_icon");
         mute.sound_s.sprite = mute.Mon;
 
-        UI_Animations deco = obj("Planet").AddComponent<UI_Animations>();
+        UI_Animations deco = image("Planet").gameObject.AddComponent<UI_Animations>();
         deco.rotate_animation = true;
         deco.rotate_speed = 30;
     }
@@ -322,12 +339,12 @@ public static class Host
         gs.w4_ac = sprite("cloak"); gs.w4_dis = sprite("cloak_off");
         gs.w5_ac = sprite("missile"); gs.w5_dis = sprite("missile_off");
         gs.w6_ac = sprite("homing_missile"); gs.w6_dis = sprite("homing_missile_off");
-        gs.w1_cool = obj("Mine_cooling", bar);
-        gs.w2_cool = obj("Magnetic_mine_cooling", bar);
-        gs.w3_cool = obj("Hyperspace_cooling", bar);
-        gs.w4_cool = obj("Cloak_cooling", bar);
-        gs.w5_cool = obj("Missile_cooling", bar);
-        gs.w6_cool = obj("Homing_missile_cooling", bar);
+        gs.w1_cool = image("Mine_cooling", bar).gameObject;
+        gs.w2_cool = image("Magnetic_mine_cooling", bar).gameObject;
+        gs.w3_cool = image("Hyperspace_cooling", bar).gameObject;
+        gs.w4_cool = image("Cloak_cooling", bar).gameObject;
+        gs.w5_cool = image("Missile_cooling", bar).gameObject;
+        gs.w6_cool = image("Homing_missile_cooling", bar).gameObject;
         gs.mines_n = text("Mines_count", bar);
         gs.mmine_n = text("Magnetic_mines_count", bar);
         gs.missile_n = text("Missiles_count", bar);

@@ -127,13 +127,16 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
+    // Keeps whether its clip plays; a one-shot is logged only when the listener can hear it.
     public class AudioSource : Behaviour
     {
+        float level = 1;
         public AudioClip clip;
-        public float volume = 1;
-        public void PlayOneShot(AudioClip c) => Debug.Log("Sound: " + c?.name);
-        public void Play() => Debug.Log("Music: " + clip?.name);
-        public void Stop() { }
+        public float volume { get => level; set => level = Math.Clamp(value, 0, 1); }
+        public bool isPlaying { get; private set; }
+        public void PlayOneShot(AudioClip c) { if (AudioListener.volume > 0) Debug.Log("Sound: " + c?.name); }
+        public void Play() { isPlaying = true; Debug.Log("Music: " + clip?.name); }
+        public void Stop() => isPlaying = false;
     }
 
     public static class AudioListener
