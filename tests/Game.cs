@@ -35,6 +35,9 @@ static class Game
         run("press lobby_script play_btn", "wait 0.2");
     }
 
+    // Moves the local ship more than 30 from every bot, where the bots pause, so stray hits can't reach it.
+    public static void park() => ship.transform.position = new Vector3(0, -60, 0);
+
     public static T script<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>()[0];
     public static Player_script ship => Player_script.LocalPlayerInstance.GetComponent<Player_script>();
     public static int count(string name) => Array.FindAll(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.gameObject.name == name).Length;

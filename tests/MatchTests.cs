@@ -35,7 +35,7 @@ public class MatchTests
     public void Job15_ship_steers_by_joystick_angle_and_fires_at_the_fire_rate()
     {
         Game.match();
-        Game.ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         Vector3 start = Game.ship.transform.position;
         Game.run("axis Horizontal 1", "axis Vertical 1", "wait 1");
         Assert.Equal(start.x + 3.54f, Game.ship.transform.position.x, 1);
@@ -62,7 +62,7 @@ public class MatchTests
     public void Weapon_slots_refuse_without_charge_or_gadget_and_while_cooling()
     {
         Game.match();
-        Game.ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         player_data pd = Game.script<guns_script>().PD;
         pd.mines_n = 0;
         Game.run("press guns_script shoot_weapon1", "press guns_script shoot_weapon3", "press guns_script shoot_weapon4", "wait 0.1");
@@ -87,7 +87,7 @@ public class MatchTests
         Game.run("wait 4");
         Assert.True(Vector3.Distance(orion.transform.position, ship.transform.position) < 10);
         Assert.True(ship.health < health);
-        ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         orion.transform.position = new Vector3(40, 40, 0);
         Game.fire("Laser", orion.transform.position, 100000, false);
         Game.run("wait 0.1");
@@ -102,7 +102,7 @@ public class MatchTests
     public void Bots_come_back_at_a_higher_tier_after_dying_twice()
     {
         Game.match();
-        Game.ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         Player_script orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
         for (int death = 0; death < 2; death++)
         {
@@ -152,7 +152,7 @@ public class MatchTests
     {
         Game.match();
         Player_script ship = Game.ship, orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
-        ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         float ship_health = ship.health, orion_health = orion.health;
         Game.fire("Laser", ship.transform.position, 10, false);
         Game.fire("Laser", orion.transform.position, 10, true).GetComponent<Laser>().player_id = 102;
@@ -229,7 +229,7 @@ public class MatchTests
     public void Job21_battle_console_shows_each_line_five_seconds_in_turn()
     {
         Game.match();
-        Game.ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         Text console = GameObject.Find("Battle_console").GetComponent<Text>();
         Assert.Equal("Vega joined the battle", console.text);
         Game.run("wait 4.7");
@@ -247,7 +247,7 @@ public class MatchTests
     {
         Game.match();
         Player_script ship = Game.ship;
-        ship.transform.position = new Vector3(0, -60, 0);
+        Game.park();
         Sound_control sound = Game.script<Sound_control>();
         Game.fire("Laser", ship.transform.position, 10, true);
         Game.run("wait 0.1");
