@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Mutes all audio through the global listener volume; mute state starts off and isn't saved, so it
-/// resets when this object loads again.
+/// Mutes all audio through the global listener volume; mute state isn't saved, but starts from that
+/// volume, which outlives a scene load.
 /// </summary>
 public class music_on_off : MonoBehaviour {
 	public Image sound_s;
@@ -10,7 +10,8 @@ public class music_on_off : MonoBehaviour {
 	private bool mute;
 	// Use this for initialization
 	void Start () {
-	
+		mute = AudioListener.volume == 0;
+		if (mute) sound_s.sprite = Moff;
 	}
 	public void mute_switch () {
 		if (mute == false) {

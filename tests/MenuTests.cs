@@ -204,6 +204,11 @@ public class MenuTests
         Assert.Equal((0f, "music_off"), (AudioListener.volume, Game.script<music_on_off>().sound_s.sprite.name));
         Game.run("press music_on_off mute_switch");
         Assert.Equal((1f, "music_on"), (AudioListener.volume, Game.script<music_on_off>().sound_s.sprite.name));
+        // Muted before a match, the menu that loads after it still shows it, and one press unmutes.
+        Game.run("press music_on_off mute_switch", "press lobby_script play_btn", "wait 0.2", "press GameManager LeaveRoom", "wait 0.2");
+        Assert.Equal("music_off", Game.script<music_on_off>().sound_s.sprite.name);
+        Game.run("press music_on_off mute_switch");
+        Assert.Equal(1f, AudioListener.volume);
     }
 
     static string share(string unit)
