@@ -220,7 +220,12 @@ public class MatchTests
         Assert.True(rock == null);
         Assert.False(orion.activeSelf);
         Assert.Equal(new Vector3(15, 15, 0), orion.transform.position);
-        Game.ship.transform.position = new Vector3(-78, 0, 0);
+        Player_script ship = Game.ship;
+        var remote = (GameObject)UnityEngine.Object.Instantiate(ship.gameObject, new Vector3(0, -78, 0), Quaternion.identity);
+        remote.GetComponent<PhotonView>().ownerId = 2;
+        Game.run("wait 0.1");
+        Assert.True(PhotonNetwork.inRoom);
+        ship.transform.position = new Vector3(-78, 0, 0);
         Game.run("wait 0.1");
         Assert.NotNull(GameObject.Find("Lobby"));
     }

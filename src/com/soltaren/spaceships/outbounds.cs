@@ -28,7 +28,7 @@ namespace com.soltaren.spaceships {
 				if (other.gameObject.GetComponent<shield_script>().PS.AI_controled) {
 					other.gameObject.GetComponent<shield_script>().PS.Reset_AI();
 				}
-				else {
+				else if (other.gameObject.GetComponent<shield_script>().PS.photonView.isMine) {
 					GameManager.Instance.LeaveRoom();
 				}
 			}
