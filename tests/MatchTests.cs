@@ -99,6 +99,23 @@ public class MatchTests
     }
 
     [Fact]
+    public void Bots_turn_to_the_nearest_live_ship_when_their_target_dies()
+    {
+        Game.match();
+        Player_script orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
+        GameObject lyra = GameObject.Find("Bot_3");
+        Game.fire("Laser", GameObject.Find("Bot_4").transform.position, 100000, false);
+        Game.ship.transform.position = new Vector3(25, 0, 0);
+        orion.transform.position = new Vector3(10, 0, 0);
+        lyra.transform.position = new Vector3(13, 0, 0);
+        Game.run("wait 0.1");
+        Game.fire("Laser", lyra.transform.position, 100000, false).GetComponent<Laser>().player_id = orion.player_id;
+        Game.run("wait 2");
+        Assert.False(lyra.activeSelf);
+        Assert.True(Vector3.Distance(orion.transform.position, Game.ship.transform.position) < 10);
+    }
+
+    [Fact]
     public void Bots_come_back_at_a_higher_tier_after_dying_twice()
     {
         Game.match();

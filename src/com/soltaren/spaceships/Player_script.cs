@@ -448,6 +448,8 @@ namespace com.soltaren.spaceships{
             ships = GameObject.FindGameObjectsWithTag("Player");
             
             temp_dist_players = 0;
+            temp_dist = 0;
+            target_ship = null;
 
             foreach (GameObject ship_A in ships)
             {
@@ -494,7 +496,7 @@ namespace com.soltaren.spaceships{
             //---AI PAUSE CONTROL
 
 
-            if (temp_dist_players > 30)
+            if (temp_dist_players > 30 || target_ship == null)
             {
                 AI_Paused = true;
                 pursuing = false;
