@@ -96,6 +96,7 @@ public class MatchTests
         Assert.Null(GameObject.Find("Bot_2"));
         Game.run("wait 0.2");
         Assert.NotNull(GameObject.Find("Bot_2"));
+        Assert.True(orion.health > 0);
     }
 
     [Fact]

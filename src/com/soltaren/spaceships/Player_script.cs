@@ -103,7 +103,7 @@ namespace com.soltaren.spaceships{
 			laser_dmg = D;
 			fire_rate = FR;
 			shield_regen_rate = SR;
-            if (health == 0)
+            if (health <= 0)
             {
                 health = 100;
             }
