@@ -82,6 +82,8 @@ public class MatchTests
         Game.match();
         Assert.Null(GameObject.Find("Bot_1"));
         Player_script ship = Game.ship, orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
+        // Within 20 of Orion, where a roaming bot notices a ship and pursues it.
+        ship.transform.position = new Vector3(3, 3, 0);
         float health = ship.health;
         Assert.True(Vector3.Distance(orion.transform.position, ship.transform.position) > 15);
         Game.run("wait 4");
@@ -114,6 +116,20 @@ public class MatchTests
         Game.run("wait 2");
         Assert.False(lyra.activeSelf);
         Assert.True(Vector3.Distance(orion.transform.position, Game.ship.transform.position) < 10);
+    }
+
+    [Fact]
+    public void Roaming_bots_keep_their_course()
+    {
+        Game.match();
+        Game.park();
+        Game.run("wait 0.1");
+        Transform orion = GameObject.Find("Bot_2").transform;
+        Game.ship.transform.position = orion.position + new Vector3(25, 0, 0);
+        Game.run("wait 0.1");
+        Vector3 heading = orion.rotation * Vector3.up;
+        Game.run("wait 0.3");
+        Assert.True(Vector3.Distance(heading, orion.rotation * Vector3.up) < 0.01f);
     }
 
     [Fact]

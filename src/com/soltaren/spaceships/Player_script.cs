@@ -560,7 +560,7 @@ namespace com.soltaren.spaceships{
 
             float distance_to_dst = Vector3.Distance(transform.position, target_position);
 
-            if (distance_to_dst < 100 && !pursuing)
+            if (distance_to_dst < 10 && !pursuing)
             {
                 get_new_target();
             }
