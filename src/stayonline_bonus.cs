@@ -49,7 +49,7 @@ public class stayonline_bonus : MonoBehaviour
 		
 		else
 		{
-			if(ts < 10)
+			if(ts < 9.5f)
 			{time_txt.text = tm.ToString("F0")+":0"+ts.ToString("F0");} else {time_txt.text = tm.ToString("F0")+":"+ts.ToString("F0");}
 			ts-=Time.deltaTime;
 			if(ts<=0)

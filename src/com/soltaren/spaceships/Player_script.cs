@@ -83,9 +83,9 @@ namespace com.soltaren.spaceships{
                 assign_values(5, 5, 0.8f, 0.05f, 1);
             }
 			if (photonView.isMine) {
-				Player_script.LocalPlayerInstance = this.gameObject;
                 if (!AI_controled)
                 {
+                  Player_script.LocalPlayerInstance = this.gameObject;
                   player_id = photonView.ownerId;
                 }
 			}
@@ -367,7 +367,7 @@ namespace com.soltaren.spaceships{
                 float horizon = CrossPlatformInputManager.GetAxis("Horizontal");
                 float vert = CrossPlatformInputManager.GetAxis("Vertical");
 
-                if (horizon != 0 && vert != 0)
+                if (horizon != 0 || vert != 0)
                 {
                     transform.rotation = Quaternion.Euler(0.0f, 0.0f, angle * Mathf.Rad2Deg - 90);
                     transform.Translate(Vector3.up * speed * Time.deltaTime);
@@ -386,7 +386,7 @@ namespace com.soltaren.spaceships{
             //    THIS IS THE FIRE CONTROL
             float h_shoot = CrossPlatformInputManager.GetAxis("Horizontal_s");
             float v_shoot = CrossPlatformInputManager.GetAxis("Vertical_s");
-            if (h_shoot != 0 && v_shoot != 0)
+            if (h_shoot != 0 || v_shoot != 0)
             {
                 if (fire_r <= 0)
                 {
@@ -749,7 +749,7 @@ namespace com.soltaren.spaceships{
 
                 health -= amount;
 
-                if (health <= 0)
+                if (health <= 0 && !ship_dead)
                 {
                     GameObject.Find("GameManager").GetComponent<GameManager>().explosion_show(transform);
 
