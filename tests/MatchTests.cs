@@ -107,6 +107,7 @@ public class MatchTests
         Game.match();
         Player_script orion = GameObject.Find("Bot_2").GetComponent<Player_script>();
         GameObject lyra = GameObject.Find("Bot_3");
+        // Draco dies, Orion locks on Lyra beside it, then Lyra dies too.
         Game.fire("Laser", GameObject.Find("Bot_4").transform.position, 100000, false);
         Game.ship.transform.position = new Vector3(25, 0, 0);
         orion.transform.position = new Vector3(10, 0, 0);
@@ -254,6 +255,7 @@ public class MatchTests
         Assert.True(rock == null);
         Assert.False(orion.activeSelf);
         Assert.Equal(new Vector3(15, 15, 0), orion.transform.position);
+        // Another player's ship at the edge leaves this client in the room.
         Player_script ship = Game.ship;
         var remote = (GameObject)UnityEngine.Object.Instantiate(ship.gameObject, new Vector3(0, -78, 0), Quaternion.identity);
         remote.GetComponent<PhotonView>().ownerId = 2;
