@@ -7,7 +7,7 @@ using Xunit;
 public class MatchTests
 {
     [Fact]
-    public void Job05_play_saves_the_name_joins_a_room_and_spawns_the_ship()
+    public void Play_saves_the_name_joins_a_room_and_spawns_the_ship()
     {
         Game.start();
         Game.log.GetStringBuilder().Clear();
@@ -21,7 +21,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job07_hard_controls_steer_tank_style()
+    public void Hard_controls_steer_tank_style()
     {
         Game.start();
         Game.run("press select_ship hard_controls", "press lobby_script play_btn", "wait 0.2");
@@ -32,7 +32,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job15_ship_steers_by_joystick_angle_and_fires_at_the_fire_rate()
+    public void Ship_steers_by_joystick_angle_and_fires_at_the_fire_rate()
     {
         Game.match();
         Game.park();
@@ -47,7 +47,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job16_weapon_slot_uses_a_charge_and_cools_down_five_seconds()
+    public void Weapon_slot_uses_a_charge_and_cools_down_five_seconds()
     {
         Game.match();
         Game.run("press guns_script shoot_weapon1", "press guns_script shoot_weapon1", "wait 0.1");
@@ -77,7 +77,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job17_bots_join_close_in_on_a_still_ship_fire_and_return_after_ten_seconds()
+    public void Bots_join_close_in_on_a_still_ship_fire_and_return_after_ten_seconds()
     {
         Game.match();
         Assert.Null(GameObject.Find("Bot_1"));
@@ -165,7 +165,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job18_hits_lower_health_and_death_returns_to_the_menu()
+    public void Hits_lower_health_and_death_returns_to_the_menu()
     {
         Game.match();
         Player_script ship = Game.ship;
@@ -202,7 +202,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job19_destroyed_asteroid_explodes_and_splits_in_two()
+    public void Destroyed_asteroid_explodes_and_splits_in_two()
     {
         Game.match();
         GameObject rock = GameObject.Find("Asteroid_large");
@@ -244,7 +244,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job20_arena_edge_removes_asteroids_resets_bots_and_ends_the_match()
+    public void Arena_edge_removes_asteroids_resets_bots_and_ends_the_match()
     {
         Game.match();
         GameObject rock = GameObject.Find("Asteroid_large");
@@ -267,7 +267,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job21_battle_console_shows_each_line_five_seconds_in_turn()
+    public void Battle_console_shows_each_line_five_seconds_in_turn()
     {
         Game.match();
         Game.park();
@@ -284,7 +284,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job22_a_hit_starts_battle_music_and_health_regrows_after_the_battle()
+    public void A_hit_starts_battle_music_and_health_regrows_after_the_battle()
     {
         Game.match();
         Player_script ship = Game.ship;
@@ -313,7 +313,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job23_ship_state_written_to_a_stream_reads_back_into_another_ship()
+    public void Ship_state_written_to_a_stream_reads_back_into_another_ship()
     {
         Game.match();
         Player_script ship = Game.ship, orion = GameObject.Find("Bot_2").GetComponent<Player_script>();

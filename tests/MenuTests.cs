@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void Job01_loading_bar_runs_three_seconds_then_opens_menu()
+    public void Loading_bar_runs_three_seconds_then_opens_menu()
     {
         Game.start(to_menu: false);
         Game.run("wait 1");
@@ -20,7 +20,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job02_first_menu_start_seeds_the_save()
+    public void First_menu_start_seeds_the_save()
     {
         Game.start();
         Assert.Equal(100, PlayerPrefs.GetInt("money"));
@@ -48,7 +48,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job03_each_menu_button_shows_only_its_panel()
+    public void Each_menu_button_shows_only_its_panel()
     {
         Game.start();
         lobby_script lobby = Game.script<lobby_script>();
@@ -66,7 +66,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job04_add_coins_saves_100_more()
+    public void Add_coins_saves_100_more()
     {
         Game.start();
         Game.run("press lobby_script add_money", "wait 0.1", "show");
@@ -75,7 +75,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job06_carousel_locks_ships_above_the_level_and_flies_the_unlocked_one()
+    public void Carousel_locks_ships_above_the_level_and_flies_the_unlocked_one()
     {
         Game.start();
         Game.run("press select_ship next_fun", "wait 0.1");
@@ -108,7 +108,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job08_market_buys_consumables_and_labels_them()
+    public void Market_buys_consumables_and_labels_them()
     {
         Game.start();
         Game.run("press market_place purchase_w1", "press lobby_script market_btn", "wait 0.1", "show");
@@ -138,7 +138,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job09_shop_offers_only_play_the_button_sound()
+    public void Shop_offers_only_play_the_button_sound()
     {
         Game.start();
         for (int i = 1; i <= 7; i++) Game.run("press shop_script buy_offer" + i);
@@ -147,7 +147,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job10_stay_online_bonus_pays_the_amount_shown()
+    public void Stay_online_bonus_pays_the_amount_shown()
     {
         Game.start();
         Game.run("wait 296", "show");
@@ -173,7 +173,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job11_tutorial_opens_once_and_steps_through_hints()
+    public void Tutorial_opens_once_and_steps_through_hints()
     {
         Game.start();
         Assert.NotNull(GameObject.Find("Hint_1"));
@@ -197,7 +197,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job12_mute_switch_toggles_listener_volume_and_icon()
+    public void Mute_switch_toggles_listener_volume_and_icon()
     {
         Game.start();
         Game.run("press music_on_off mute_switch");
@@ -225,7 +225,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job13_share_saves_the_feed_image_and_starts_the_share_intent()
+    public void Share_saves_the_feed_image_and_starts_the_share_intent()
     {
         string log = share("menu");
         Assert.Contains("startActivity: android.content.Intent(setAction=android.content.Intent.ACTION_SEND", log);
@@ -242,7 +242,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job14_more_games_opens_the_link_and_the_banner_hides()
+    public void More_games_opens_the_link_and_the_banner_hides()
     {
         Game.start();
         Game.run("press branding call_more_games", "press branding destroy_banner");
@@ -250,7 +250,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job24_decoration_turns_at_its_rotate_speed()
+    public void Decoration_turns_at_its_rotate_speed()
     {
         Game.start();
         Transform planet = GameObject.Find("Planet").transform;
