@@ -314,28 +314,28 @@ namespace com.soltaren.spaceships{
 
 
         public void mine1() {
-            GameObject M = (GameObject)PhotonNetwork.Instantiate("Mine1", transform.position, transform.rotation,0);
+            GameObject M = PhotonNetwork.Instantiate("Mine1", transform.position, transform.rotation,0);
             M.GetComponent<Laser>().player_id = player_id;
             M.GetComponent<Laser>().AI = AI_controled;
         }
 
         public void Mmine()
         {
-            GameObject M = (GameObject)PhotonNetwork.Instantiate("MMine", transform.position, transform.rotation,0);
+            GameObject M = PhotonNetwork.Instantiate("MMine", transform.position, transform.rotation,0);
             M.GetComponent<Laser>().player_id = player_id;
             M.GetComponent<Laser>().AI = AI_controled;
         }
 
         public void shoot_missle()
         {
-            GameObject M = (GameObject)PhotonNetwork.Instantiate("missle1", transform.position, transform.rotation,0);
+            GameObject M = PhotonNetwork.Instantiate("missle1", transform.position, transform.rotation,0);
             M.GetComponent<Laser>().player_id = player_id;
             M.GetComponent<Laser>().AI = AI_controled;
         }
 
         public void shoot_home_missle()
         {
-            GameObject M = (GameObject)PhotonNetwork.Instantiate("missle2", transform.position, transform.rotation,0);
+            GameObject M = PhotonNetwork.Instantiate("missle2", transform.position, transform.rotation,0);
             M.GetComponent<Laser>().player_id = player_id;
             M.GetComponent<Laser>().AI = AI_controled;
         }
@@ -345,7 +345,7 @@ namespace com.soltaren.spaceships{
         public void hyperspace_window()
         {
             hyperspacing = true;
-            GameObject Hy = (GameObject)PhotonNetwork.Instantiate("Hyper", transform.position, transform.rotation,0);
+            PhotonNetwork.Instantiate("Hyper", transform.position, transform.rotation,0);
         }
 
     
@@ -353,7 +353,7 @@ namespace com.soltaren.spaceships{
         public void cloak()
         {
             engage_cloak = true;
-            GameObject Cl = (GameObject)PhotonNetwork.Instantiate("Cloak", transform.position, transform.rotation,0);
+            PhotonNetwork.Instantiate("Cloak", transform.position, transform.rotation,0);
         }
 
 
