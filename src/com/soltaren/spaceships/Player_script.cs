@@ -235,10 +235,6 @@ namespace com.soltaren.spaceships{
             }
 			if (!PV.isMine){
 			
-                   health = health;
-                   player_level = player_level;
-                   player_score = player_score;
-                   player_ship = player_ship;
                 return;
 			}
 
