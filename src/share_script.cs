@@ -38,7 +38,6 @@ public class share_script : MonoBehaviour
 		Debug.Log("started sharing");
 		// wait for graphics to render
 		yield return new WaitForEndOfFrame();
-                Texture2D screenTexture = new Texture2D(512, 512, TextureFormat.RGB24, true);
 		// The file name has one-second resolution, so two shares in the same second write the same
 		// file.
 		string destination = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");

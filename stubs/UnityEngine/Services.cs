@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's services (UnityEngine): plain 2D physics, PlayerPrefs kept in a file,
 // Application, WWW downloads, coroutine waits, Debug.Log to standard output, and plain holders for audio,
-// sprites, animators, textures and the phone's Java classes (a played clip or started activity is logged).
+// sprites, animators and the phone's Java classes (a played clip or started activity is logged).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -151,14 +151,6 @@ namespace UnityEngine
     {
         public string trigger;
         public void SetTrigger(string name) => trigger = name;
-    }
-
-    public enum TextureFormat { RGB24, RGBA32 }
-
-    public class Texture2D : Object
-    {
-        public int width, height;
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
     }
 
     // The phone's Java side: an object keeps what each call sets on it; a started activity is logged.
