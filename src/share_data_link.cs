@@ -70,8 +70,7 @@ public class share_data_link : MonoBehaviour
 
     void read_xml()
 	{
-		XmlDocument my_xml = Game_Data;
-		XmlNodeList pub_nodes = my_xml.GetElementsByTagName("ShareUnit");
+		XmlNodeList pub_nodes = Game_Data.GetElementsByTagName("ShareUnit");
 		
 		foreach(XmlNode adunits in pub_nodes)
 			{
