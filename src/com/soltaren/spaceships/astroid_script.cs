@@ -19,12 +19,12 @@ namespace com.soltaren.spaceships{
         private float force_con;
 
 
-        private int rotation_var;
+        private int drift_direction;
 		
 		// Use this for initialization
 		void Start () {
 
-            rotation_var = Random.Range(1,5);
+            drift_direction = Random.Range(1,5);
 
 
 
@@ -120,19 +120,19 @@ namespace com.soltaren.spaceships{
 
             if (GetComponent<Rigidbody2D>().velocity.magnitude < 1)
             {
-                if(rotation_var == 1)
+                if(drift_direction == 1)
                 {
                     GetComponent<Rigidbody2D>().AddForce(Vector2.right * 0.1f);
                 }
-                if (rotation_var == 2)
+                if (drift_direction == 2)
                 {
                     GetComponent<Rigidbody2D>().AddForce(Vector2.left * 0.1f);
                 }
-                if (rotation_var == 3)
+                if (drift_direction == 3)
                 {
                     GetComponent<Rigidbody2D>().AddForce(Vector2.up * 0.1f);
                 }
-                if (rotation_var == 4)
+                if (drift_direction == 4)
                 {
                     GetComponent<Rigidbody2D>().AddForce(Vector2.down * 0.1f);
                 }
