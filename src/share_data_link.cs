@@ -13,7 +13,7 @@ public class share_data_link : MonoBehaviour
 	public string ad_name;
 	public XmlDocument Game_Data;
 
-	private string ad_link;
+	private string post_title;
 	private string icon_link;
 	private string outgoing_link;
 	private  string text_to_share;
@@ -28,7 +28,7 @@ public class share_data_link : MonoBehaviour
 	public void load_file(string placement)
 	{
 		ad_name = placement;
-		this.StartCoroutine(assign_texture(XML_link,true));
+		this.StartCoroutine(download(XML_link,true));
 	}
 
 
@@ -38,7 +38,7 @@ public class share_data_link : MonoBehaviour
 	/// <summary>
 	/// One coroutine handles both downloads. The flag says whether url is the feed or the image.
 	/// </summary>
-	IEnumerator assign_texture(string url,bool loading_xml)
+	IEnumerator download(string url,bool loading_xml)
 	{
 		if(loading_xml)
 		{WWW twww = new WWW(url);
@@ -97,7 +97,7 @@ public class share_data_link : MonoBehaviour
 			if(childnode.Name == "POST_TITLE")
 			{
 				// POST_TITLE becomes the share subject.
-				ad_link = childnode.InnerText;
+				post_title = childnode.InnerText;
 			}
 			if(childnode.Name == "POST_TEXT")
 			{
@@ -112,7 +112,7 @@ public class share_data_link : MonoBehaviour
 				outgoing_link = childnode.InnerText;
 			}
 		}
-			this.StartCoroutine(assign_texture(icon_link,false));
+			this.StartCoroutine(download(icon_link,false));
 			
 			
 			
@@ -120,7 +120,7 @@ public class share_data_link : MonoBehaviour
 	}
 	public void assign_data()
 	{
-		GetComponent<share_script>().subject = ad_link;
+		GetComponent<share_script>().subject = post_title;
 		GetComponent<share_script>().txt_to_share = text_to_share;
 		GetComponent<share_script>().link = outgoing_link;
 

@@ -28,11 +28,11 @@ public class share_script : MonoBehaviour
 	}
 	public  void loaded_text()
 	{
-		StartCoroutine(ShareScreenshot());
+		StartCoroutine(share_image());
 	}
       
         
-        IEnumerator ShareScreenshot()
+        IEnumerator share_image()
         {
 		isProcessing = true;
 		Debug.Log("started sharing");
