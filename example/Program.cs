@@ -155,8 +155,8 @@ public static class Host
         ps.AI_controled = ai;
         ps.rot_speed = 150;
         int[] gun_counts = { 1, 2, 3, 5 };
-        var hulls = new GameObject[4];
-        for (int h = 0; h < 4; h++)
+        var hulls = new GameObject[gun_counts.Length];
+        for (int h = 0; h < hulls.Length; h++)
         {
             hulls[h] = drawn(obj("Ship" + (h + 1), root));
             var guns = new GameObject[gun_counts[h]];
@@ -236,7 +236,7 @@ public static class Host
         select_ship sel = carousel.AddComponent<select_ship>();
         sel.PD = pd;
         sel.ships = new GameObject[4];
-        for (int i = 0; i < 4; i++) sel.ships[i] = image("Ship_" + (i + 1), carousel).gameObject;
+        for (int i = 0; i < sel.ships.Length; i++) sel.ships[i] = image("Ship_" + (i + 1), carousel).gameObject;
         sel.next_btn = image("Next", carousel).gameObject;
         sel.prev_btn = image("Prev", carousel).gameObject;
         sel.current_lvl = text("Current_level", carousel);
@@ -298,7 +298,7 @@ public static class Host
         tutorial_script tut = tutorial.AddComponent<tutorial_script>();
         tut.hints = new GameObject[3];
         string[] hints = { "Steer with the left joystick", "Fire with the right joystick", "Buy weapons in the market" };
-        for (int i = 0; i < 3; i++) tut.hints[i] = text("Hint_" + (i + 1), tutorial, hints[i]).gameObject;
+        for (int i = 0; i < hints.Length; i++) tut.hints[i] = text("Hint_" + (i + 1), tutorial, hints[i]).gameObject;
 
         music_on_off mute = obj("Music").AddComponent<music_on_off>();
         mute.Mon = sprite("music_on");
@@ -351,7 +351,7 @@ public static class Host
         gs.hmissile_n = text("Homing_missiles_count", bar);
 
         Vector3[] spawn_points = { new Vector3(-15, 15, 0), new Vector3(15, 15, 0), new Vector3(-15, -15, 0), new Vector3(15, -15, 0) };
-        for (int n = 1; n <= 4; n++)
+        for (int n = 1; n <= spawn_points.Length; n++)
         {
             GameObject spawner = obj("Spawner_" + n);
             spawner.transform.position = spawn_points[n - 1];
